@@ -23,7 +23,24 @@ namespace ReportModuleExample
 				PrintItems(head_foot == 0 ? report.header : report.footer);
 				return 0;
 			}
-			Console.Error.WriteLine("usage: ReportModuleExample header | footer");
+			if(args.Length == 2 && args[0] == "cell") {
+				report.nSelectedTable = 1;
+				report.nSelectedRow = 1;
+				report.nSelectedCol = 1;
+				SelectedCell.SelectedCellSetText(report, args[1]);
+				FormReportChild form = new FormReportChild(report);
+				form.Show();
+				ReportEditorProperty.ChangeProperty(form);
+				form.Close();
+
+				string str = "";
+				SelectedCell.SelectedCellGetText(report, ref str);
+				Console.WriteLine("cell: " + str);
+				Console.WriteLine("changed: " + form.bChangeFlag);
+				foreach(ReportEditorUndo.UNDO_STEP step in form.undoList) Console.WriteLine("undo: " + step.label);
+				return 0;
+			}
+			Console.Error.WriteLine("usage: ReportModuleExample header | footer | cell TEXT");
 			return 1;
 		}
 

@@ -32,7 +32,7 @@ namespace AutoLib
 		public static string[] GetTagNames(string kind)
 		{
 			ArrayList names = new ArrayList();
-			string path = Path.Combine(Path.GetDirectoryName(typeof(TagDatabase).Assembly.Location), "tags.txt");
+			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tags.txt");
 
 			foreach(string line in File.ReadAllLines(path)) {
 				string[] parts = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);

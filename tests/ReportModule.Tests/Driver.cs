@@ -14,7 +14,7 @@ namespace ReportModule.Tests
 	static class Driver
 	{
 		/// <summary>
-		/// Runs show(); the first time a visible form of type T is open, act fills it and sets its
+		/// Runs show(); the first time a visible form of type T that it opened is open, act fills it and sets its
 		/// DialogResult, which closes it. Returns whether the form was seen.
 		/// </summary>
 		public static bool Drive<T>(Action show, Action<T> act) where T : Form
@@ -28,9 +28,11 @@ namespace ReportModule.Tests
 		public static bool Drive(Action show, Func<Form, bool> match, Action<Form> act)
 		{
 			bool seen = false;
+			// Only a form that show() opens: a dialog closed before may still be listed.
+			Form[] before = Application.OpenForms.Cast<Form>().ToArray();
 			EventHandler idle = (sender, e) => {
 				if(seen) return;
-				foreach(Form form in Application.OpenForms.Cast<Form>().ToArray()) {
+				foreach(Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray()) {
 					if(form.Visible && match(form)) {
 						seen = true;
 						act(form);
