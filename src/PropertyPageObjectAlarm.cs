@@ -9,8 +9,8 @@ namespace ReportModule
 	/// </summary>
 	public class PropertyPageObjectAlarm : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label labelIndex;
-		private System.Windows.Forms.NumericUpDown numericUpDownIndex;
+		protected System.Windows.Forms.Label labelIndex;
+		protected System.Windows.Forms.NumericUpDown numericUpDownIndex;
 
 		public PropertyPageObjectAlarm()
 		{
