@@ -45,11 +45,6 @@ namespace ReportModule.Tests
 			return Find<TabControl>(sheet, "tabControl").TabPages.Cast<TabPage>().Select(tab => tab.Text).ToArray();
 		}
 
-		static T Page<T>(PropertySheetPublic sheet, string name) where T : Control
-		{
-			return Find<T>(sheet, name);
-		}
-
 		[Fact]
 		public void PlainText_OkStoresTheTextAfterSavingTheOldOneForUndo()
 		{
@@ -84,7 +79,7 @@ namespace ReportModule.Tests
 		{
 			Open("=AI_CURR,TANK_LEVEL");
 			Drive<PropertySheetPublic>(() => ReportEditorProperty.ChangeProperty(form), sheet => {
-				Page<TextBox>(sheet, "textBoxTag").Text = "FLOW_RATE";
+				Find<TextBox>(sheet, "textBoxTag").Text = "FLOW_RATE";
 				sheet.DialogResult = DialogResult.Cancel;
 			});
 
@@ -99,8 +94,8 @@ namespace ReportModule.Tests
 			Assert.Equal("=AI_CURR,FLOW_RATE", Edit("=AI_CURR,TANK_LEVEL", sheet => {
 				Assert.Equal("Properties (Analog Current Value)", sheet.Text);
 				Assert.Equal(new[] { "Tag" }, Tabs(sheet));
-				Assert.Equal("TANK_LEVEL", Page<TextBox>(sheet, "textBoxTag").Text);
-				Page<ListBox>(sheet, "listBoxTag").SelectedItem = "FLOW_RATE";
+				Assert.Equal("TANK_LEVEL", Find<TextBox>(sheet, "textBoxTag").Text);
+				Find<ListBox>(sheet, "listBoxTag").SelectedItem = "FLOW_RATE";
 			}));
 			Assert.True(form.bChangeFlag);
 			Assert.Equal(new[] { "Property Change of Analog Current Value" }, UndoLabels);
@@ -113,13 +108,13 @@ namespace ReportModule.Tests
 		[InlineData("=ST_CURR,BATCH_ID", new[] { "OPERATOR_NAME", "BATCH_ID" })]
 		public void TagPage_ListsOnlyTheTagsOfTheFormulasKind(string text, string[] tags)
 		{
-			Edit(text, sheet => Assert.Equal(tags, Page<ListBox>(sheet, "listBoxTag").Items.Cast<string>().ToArray()));
+			Edit(text, sheet => Assert.Equal(tags, Find<ListBox>(sheet, "listBoxTag").Items.Cast<string>().ToArray()));
 		}
 
 		[Fact]
 		public void EmptyTag_KeepsTheOldTag()
 		{
-			Assert.Equal("=DI_CURR,PUMP_RUN", Edit("=DI_CURR,PUMP_RUN", sheet => Page<TextBox>(sheet, "textBoxTag").Text = ""));
+			Assert.Equal("=DI_CURR,PUMP_RUN", Edit("=DI_CURR,PUMP_RUN", sheet => Find<TextBox>(sheet, "textBoxTag").Text = ""));
 		}
 
 		[Fact]
@@ -127,11 +122,11 @@ namespace ReportModule.Tests
 		{
 			Assert.Equal("=AI_MIN,TANK_LEVEL,2,1,5", Edit("=AI_MIN,TANK_LEVEL,1,0,23", sheet => {
 				Assert.Equal(new[] { "Tag", "Time" }, Tabs(sheet));
-				Assert.Equal(1, Page<ListBox>(sheet, "listBoxTimeType").SelectedIndex);
-				Assert.True(Page<NumericUpDown>(sheet, "numericUpDownTo").Enabled);
-				Page<ListBox>(sheet, "listBoxTimeType").SelectedIndex = 2;
-				Page<NumericUpDown>(sheet, "numericUpDownFrom").Value = 1;
-				Page<NumericUpDown>(sheet, "numericUpDownTo").Value = 5;
+				Assert.Equal(1, Find<ListBox>(sheet, "listBoxTimeType").SelectedIndex);
+				Assert.True(Find<NumericUpDown>(sheet, "numericUpDownTo").Enabled);
+				Find<ListBox>(sheet, "listBoxTimeType").SelectedIndex = 2;
+				Find<NumericUpDown>(sheet, "numericUpDownFrom").Value = 1;
+				Find<NumericUpDown>(sheet, "numericUpDownTo").Value = 5;
 			}));
 			Assert.Equal(new[] { "Property Change of Analog Minimum" }, UndoLabels);
 		}
@@ -140,8 +135,8 @@ namespace ReportModule.Tests
 		public void MissingBlocks_OpenAsEmptyFields()
 		{
 			Assert.Equal("=DI_HI,,0,0,0", Edit("=DI_HI", sheet => {
-				Assert.Equal("", Page<TextBox>(sheet, "textBoxTag").Text);
-				Assert.Equal(0, Page<NumericUpDown>(sheet, "numericUpDownTo").Value);
+				Assert.Equal("", Find<TextBox>(sheet, "textBoxTag").Text);
+				Assert.Equal(0, Find<NumericUpDown>(sheet, "numericUpDownTo").Value);
 			}));
 		}
 
@@ -150,9 +145,9 @@ namespace ReportModule.Tests
 		{
 			Assert.Equal("=AI_ALARM,TANK_LEVEL,0,3,0,4", Edit("=AI_ALARM,TANK_LEVEL,0,3,0,2", sheet => {
 				Assert.Equal(new[] { "Analog Alarm", "Tag", "Time" }, Tabs(sheet));
-				Assert.False(Page<NumericUpDown>(sheet, "numericUpDownTo").Enabled);
-				Assert.Equal(2, Page<NumericUpDown>(sheet, "numericUpDownIndex").Value);
-				Page<NumericUpDown>(sheet, "numericUpDownIndex").Value = 4;
+				Assert.False(Find<NumericUpDown>(sheet, "numericUpDownTo").Enabled);
+				Assert.Equal(2, Find<NumericUpDown>(sheet, "numericUpDownIndex").Value);
+				Find<NumericUpDown>(sheet, "numericUpDownIndex").Value = 4;
 			}));
 		}
 
@@ -161,8 +156,8 @@ namespace ReportModule.Tests
 		{
 			Assert.Equal("=AI_MIN_LIST,TANK_LEVEL,30,2", Edit("=AI_MIN_LIST,TANK_LEVEL,15,1", sheet => {
 				Assert.Equal(new[] { "Analog Minute List", "Tag" }, Tabs(sheet));
-				Page<NumericUpDown>(sheet, "numericUpDownInterval").Value = 30;
-				Page<NumericUpDown>(sheet, "numericUpDownIndex").Value = 2;
+				Find<NumericUpDown>(sheet, "numericUpDownInterval").Value = 30;
+				Find<NumericUpDown>(sheet, "numericUpDownIndex").Value = 2;
 			}));
 		}
 
@@ -171,10 +166,10 @@ namespace ReportModule.Tests
 		{
 			Assert.Equal("=AI_BREAK_UP_MOMENT_TIME,TANK_LEVEL,3,0,23,60.5,1", Edit("=AI_BREAK_UP_MOMENT_TIME,TANK_LEVEL,1,0,23,50,1", sheet => {
 				Assert.Equal(new[] { "Analog Break Up Moment Time", "Tag", "Time" }, Tabs(sheet));
-				Assert.Equal("Hour", Page<Label>(sheet, "labelResultTimeType").Text);
-				Page<ListBox>(sheet, "listBoxTimeType").SelectedIndex = 3;
-				Assert.Equal("Month", Page<Label>(sheet, "labelResultTimeType").Text);
-				Page<NumericUpDown>(sheet, "numericUpDownLimit").Value = 60.5m;
+				Assert.Equal("Hour", Find<Label>(sheet, "labelResultTimeType").Text);
+				Find<ListBox>(sheet, "listBoxTimeType").SelectedIndex = 3;
+				Assert.Equal("Month", Find<Label>(sheet, "labelResultTimeType").Text);
+				Find<NumericUpDown>(sheet, "numericUpDownLimit").Value = 60.5m;
 			}));
 		}
 
@@ -182,9 +177,9 @@ namespace ReportModule.Tests
 		public void DigitalMoment_UsesTheDigitalTagsAndNoTimeTypeHookup()
 		{
 			Assert.Equal("=DI_BREAK_OFF_TIME,VALVE_OPEN,1,0,23,0,3", Edit("=DI_BREAK_OFF_TIME,PUMP_RUN,1,0,23,0,1", sheet => {
-				Assert.Equal("", Page<Label>(sheet, "labelResultTimeType").Text);
-				Page<ListBox>(sheet, "listBoxTag").SelectedItem = "VALVE_OPEN";
-				Page<NumericUpDown>(sheet, "numericUpDownIndex").Value = 3;
+				Assert.Equal("", Find<Label>(sheet, "labelResultTimeType").Text);
+				Find<ListBox>(sheet, "listBoxTag").SelectedItem = "VALVE_OPEN";
+				Find<NumericUpDown>(sheet, "numericUpDownIndex").Value = 3;
 			}));
 		}
 
@@ -193,7 +188,7 @@ namespace ReportModule.Tests
 		{
 			Assert.Equal("=AI_BREAK_MAX_SUM_TIME,TANK_LEVEL,2,1,7,12.25", Edit("=AI_BREAK_MAX_SUM_TIME,TANK_LEVEL,2,1,7,10", sheet => {
 				Assert.Equal(new[] { "Analog Break Max Sum Time", "Tag", "Time" }, Tabs(sheet));
-				Page<NumericUpDown>(sheet, "numericUpDownLimit").Value = 12.25m;
+				Find<NumericUpDown>(sheet, "numericUpDownLimit").Value = 12.25m;
 			}));
 		}
 
@@ -202,8 +197,8 @@ namespace ReportModule.Tests
 		{
 			Assert.Equal("=ONOFF_LIST_SUM_TIME,PUMP_RUN,2,0,0,3", Edit("=ONOFF_LIST_SUM_TIME,PUMP_RUN,2,0,0,1", sheet => {
 				Assert.Equal(new[] { "On/Off List Sum", "Tag", "Time" }, Tabs(sheet));
-				Assert.False(Page<NumericUpDown>(sheet, "numericUpDownTo").Enabled);
-				Page<NumericUpDown>(sheet, "numericUpDownIndex").Value = 3;
+				Assert.False(Find<NumericUpDown>(sheet, "numericUpDownTo").Enabled);
+				Find<NumericUpDown>(sheet, "numericUpDownIndex").Value = 3;
 			}));
 		}
 
@@ -212,15 +207,15 @@ namespace ReportModule.Tests
 		{
 			Assert.Equal("=ETC_DATABASE,Batches,Weight", Edit("=ETC_DATABASE,Batches,Volume", sheet => {
 				Assert.Equal(new[] { "Database" }, Tabs(sheet));
-				Page<TextBox>(sheet, "textBoxField").Text = "Weight";
+				Find<TextBox>(sheet, "textBoxField").Text = "Weight";
 			}));
 			Assert.Equal("=ETC_MULTI_COUNT,1,4,0", Edit("=ETC_MULTI_COUNT,1,2,0", sheet => {
 				Assert.Equal(new[] { "Time" }, Tabs(sheet));
-				Page<NumericUpDown>(sheet, "numericUpDownFrom").Value = 4;
+				Find<NumericUpDown>(sheet, "numericUpDownFrom").Value = 4;
 			}));
 			Assert.Equal("=ETC_MIN_LIST,60,0", Edit("=ETC_MIN_LIST,30,0", sheet => {
 				Assert.Equal(new[] { "Minute List" }, Tabs(sheet));
-				Page<NumericUpDown>(sheet, "numericUpDownInterval").Value = 60;
+				Find<NumericUpDown>(sheet, "numericUpDownInterval").Value = 60;
 			}));
 		}
 
