@@ -254,6 +254,7 @@ namespace ReportModule
 			Pen pen = new Pen(obj.color, obj.thick);
 
 			g.DrawLine(pen, obj.x1, obj.y1, obj.x2, obj.y2);
+			pen.Dispose();
 		}
 
 		private void DrawText(Graphics g, DRAW_OBJECT_TEXT obj)
@@ -268,7 +269,11 @@ namespace ReportModule
 			else if(obj.align == 1) string_format.Alignment = StringAlignment.Center;
 			else string_format.Alignment = StringAlignment.Far;
 
-			SafeException.SafeDrawString(g, obj.text, font, new SolidBrush(obj.color), rect, string_format);
+			SolidBrush brush = new SolidBrush(obj.color);
+			SafeException.SafeDrawString(g, obj.text, font, brush, rect, string_format);
+			brush.Dispose();
+			font.Dispose();
+			string_format.Dispose();
 		}
 
 		/// <summary>
@@ -346,6 +351,7 @@ namespace ReportModule
 			Brush brush = new SolidBrush(Color.FromArgb(200, 0, 0, 255));
 
 			g.FillRectangle(brush, rect);
+			brush.Dispose();
 		}
 
 		private void XorRect(Graphics g, int x1, int y1, int x2, int y2, EnumPointType point_type, bool line_flag)
@@ -362,6 +368,7 @@ namespace ReportModule
 					g.DrawLine(pen, x2, y2, x1, y2);
 					g.DrawLine(pen, x1, y2, x1, y1);
 				}
+				pen.Dispose();
 			}
 			if(point_type == EnumPointType.TWO) {
 				XorPoint(g, x1, y1);
@@ -540,6 +547,7 @@ namespace ReportModule
 			DRAW_ONE_OBJECT draw_one_object = (DRAW_ONE_OBJECT)head_foot_struct.blockObject[nSelectPos];
 			if(draw_one_object.type == EnumDrawType.DRAW_TEXT) {
 				DRAW_OBJECT_TEXT draw_object_text = (DRAW_OBJECT_TEXT)draw_one_object.p;
+				font.Dispose();
 				font = new Font(draw_object_text.fontName, draw_object_text.fontSize, draw_object_text.fontStyle);
 			}
 
@@ -552,9 +560,9 @@ namespace ReportModule
 		/// </summary>
 		private void ConfigTextFont()
 		{
-			Font font1 = GetSelectedFont();
+			using Font font1 = GetSelectedFont();
 
-			FontDialog fontDialog = new FontDialog();
+			using FontDialog fontDialog = new FontDialog();
 			fontDialog.Font = font1;
 			if(fontDialog.ShowDialog(this) != DialogResult.OK) return;
 			if(!bSelectFlag) return;
@@ -891,6 +899,7 @@ namespace ReportModule
 					draw_object_text.text = dlg.textBox.Text;
 					panelEditor.Invalidate();
 				}
+				dlg.Dispose();
 			}
 			else if(draw_one_object.type == EnumDrawType.DRAW_LINE) {
 				DRAW_OBJECT_LINE draw_object_line = (DRAW_OBJECT_LINE)draw_one_object.p;
@@ -900,6 +909,7 @@ namespace ReportModule
 					draw_object_line.thick = dlg.nLineThick;
 					panelEditor.Invalidate();
 				}
+				dlg.Dispose();
 			}
 		}
 
