@@ -35,7 +35,7 @@ namespace NetTools
 	{
 		public static void gcls(Graphics g, Rectangle rect, Color color)
 		{
-			g.FillRectangle(new SolidBrush(color), rect);
+			using(SolidBrush brush = new SolidBrush(color)) g.FillRectangle(brush, rect);
 		}
 
 		public static void gcls(Graphics g, int x1, int y1, int x2, int y2, Color color)
