@@ -55,10 +55,10 @@ namespace ReportModule
             {
                 // Only the first comma-separated block is read here, to find the command name. The
                 // whole string in str is still passed to ObjectStringToStruct in each case.
-                NetTools.CommaBlockString Handler = new NetTools.CommaBlockString();
+                NetTools.CommaBlockString commaBlock = new NetTools.CommaBlockString();
                 string getString = "";
-                Handler.Set(str);
-                Handler.GetString(ref getString);
+                commaBlock.Set(str);
+                commaBlock.GetString(ref getString);
                 // Substring(1) drops the leading '='. If the first block is "=X", the lookup gets
                 // "X". The '=' check above guarantees this block is at least one character long.
                 EnumCommand enumCommand = ReportLib.ChangeCommandStringToId(getString.Substring(1));

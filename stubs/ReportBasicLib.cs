@@ -163,27 +163,27 @@ namespace ReportBasicLib
 		/// </summary>
 		public static void ObjectStringToStruct<T>(ref T obj, string str) where T : OBJECT_COMMAND
 		{
-			CommaBlockString handler = new CommaBlockString();
+			CommaBlockString commaBlock = new CommaBlockString();
 			string block = "";
-			handler.Set(str);
-			handler.GetString(ref block);
+			commaBlock.Set(str);
+			commaBlock.GetString(ref block);
 			obj.command = ChangeCommandStringToId(block.Substring(1));
 
 			foreach(FieldInfo field in FormulaFields(obj)) {
 				if(field.FieldType == typeof(OBJECT_TIME)) {
 					OBJECT_TIME time = new OBJECT_TIME();
-					time.type = ReadInt(handler);
-					time.from = ReadInt(handler);
-					time.to = ReadInt(handler);
+					time.type = ReadInt(commaBlock);
+					time.from = ReadInt(commaBlock);
+					time.to = ReadInt(commaBlock);
 					field.SetValue(obj, time);
 				}
-				else if(field.FieldType == typeof(int)) field.SetValue(obj, ReadInt(handler));
+				else if(field.FieldType == typeof(int)) field.SetValue(obj, ReadInt(commaBlock));
 				else if(field.FieldType == typeof(double)) {
 					double value;
-					double.TryParse(Read(handler), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+					double.TryParse(Read(commaBlock), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 					field.SetValue(obj, value);
 				}
-				else field.SetValue(obj, Read(handler));
+				else field.SetValue(obj, Read(commaBlock));
 			}
 		}
 
@@ -201,17 +201,17 @@ namespace ReportBasicLib
 			}
 		}
 
-		private static string Read(CommaBlockString handler)
+		private static string Read(CommaBlockString commaBlock)
 		{
 			string block = "";
-			handler.GetString(ref block);
+			commaBlock.GetString(ref block);
 			return block;
 		}
 
-		private static int ReadInt(CommaBlockString handler)
+		private static int ReadInt(CommaBlockString commaBlock)
 		{
 			int value;
-			int.TryParse(Read(handler), out value);
+			int.TryParse(Read(commaBlock), out value);
 			return value;
 		}
 	}
