@@ -281,10 +281,8 @@ namespace ReportModule
 		/// </summary>
 		private HEAD_FOOT_STRUCT GetHeadFootStruct()
 		{
-			REPORT_STRUCT report = reportEdit;
-
-			if(bHeaderFooter == 0) return report.header;
-			else return report.footer;
+			if(bHeaderFooter == 0) return reportEdit.header;
+			else return reportEdit.footer;
 		}
 
 		private void GetObjectRect(int pos, ref int x1, ref int y1, ref int x2, ref int y2)
@@ -384,9 +382,8 @@ namespace ReportModule
 
 		private void panelEditor_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			REPORT_STRUCT report = reportEdit;
 			HEAD_FOOT_STRUCT head_foot_struct = GetHeadFootStruct();
-			int max_table_width = ReportModule.ReportPrint.GetMaxTableWidth(report);
+			int max_table_width = ReportModule.ReportPrint.GetMaxTableWidth(reportEdit);
 
 			Rectangle rect = panelEditor.ClientRectangle;
 			Graphics g = e.Graphics;
@@ -394,7 +391,7 @@ namespace ReportModule
 			// printable area: as wide as the widest table and as high as this header or footer.
 			NetTools.DrawClass.gcls(g, rect, Color.DarkGray);
 
-			NetTools.DrawClass.gcls(g, 0, 0, max_table_width, head_foot_struct.height, report.lColorPaper);
+			NetTools.DrawClass.gcls(g, 0, 0, max_table_width, head_foot_struct.height, reportEdit.lColorPaper);
 
 			// Items are drawn in list order, so later items paint over earlier ones.
 			for(int loop = 0;loop < head_foot_struct.blockObject.Count;loop++) {
